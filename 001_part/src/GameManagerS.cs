@@ -92,8 +92,7 @@ public class GameManagerS : MonoBehaviour {
 
 	/// <summary>
 	/// Each value of Levelup has two wave thresholds and a final kill count that ends the level.
-	/// The final counts 9, 12, 14, 15, 18, 18 match the enemy totals set in playerPosition except
-	/// at Levelup 2 (15) and 4 (16).
+	/// The final counts 9, 12, 15, 15, 18, 18 match the enemy totals set in playerPosition.
 	/// </summary>
 	public void EnemyCount (int enemy)
 	{
@@ -152,7 +151,7 @@ public class GameManagerS : MonoBehaviour {
 			{
 				GameObject.Find("WaveManager").GetComponent<WaveManager>().SendMessage("nextWave");
 			}
-			else if(EnemyCounter==14)
+			else if(EnemyCounter==15)
 			{
 				EnemyCounter=0;
 				PlayerPrefSet();
@@ -272,7 +271,7 @@ public class GameManagerS : MonoBehaviour {
 		}	
 		else if (PlayerPrefs.GetInt("Levelup")==4)
 		{
-			 target_enemy = 16;
+			 target_enemy = 18;
 			EnemyHealth.maxValue=target_enemy;
 			EnemyHealth.value=target_enemy;
 			player.transform.position = new Vector3(PlayerPoints[4].transform.position.x,PlayerPoints[4].transform.position.y,	PlayerPoints[4].transform.position.z);

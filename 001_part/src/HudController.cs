@@ -9,17 +9,14 @@ public class HudController : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 	}
-	/// <summary>
-	/// Both methods are empty, so UI events bound to them do nothing.
-	/// </summary>
 	public void hide_hund()
 	{
-
+		JoyStick.SetActive(false);
 
 	}
 	public void show_hud()
 	{
-
+		JoyStick.SetActive(true);
 
 
 	}

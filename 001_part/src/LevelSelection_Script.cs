@@ -63,47 +63,47 @@ public class LevelSelection_Script : MonoBehaviour {
 
 
 	/// <summary>
-	/// Each handler stores a zero-based index, so Level_Selection1 stores 0, and then loads scene
-	/// "Test0".
+	/// Each handler stores its level under "Levels", which Level_Controller reads, so
+	/// Level_Selection1 stores 1, and then loads scene "Test0".
 	/// </summary>
 	void Level_Selection1()
 	{
-		PlayerPrefs.SetInt ("SelectLevel", 0);
+		PlayerPrefs.SetInt ("Levels", 1);
 		Application.LoadLevel ("Test0"); 
 	}
 	void Level_Selection2()
 	{
-		PlayerPrefs.SetInt ("SelectLevel", 1);
+		PlayerPrefs.SetInt ("Levels", 2);
 		Application.LoadLevel ("Test0"); 
 	}
 		void Level_Selection3()
 	{
-		PlayerPrefs.SetInt ("SelectLevel", 2);
+		PlayerPrefs.SetInt ("Levels", 3);
 		Application.LoadLevel ("Test0"); 
 	}
 		void Level_Selection4()
 	{
-		PlayerPrefs.SetInt ("SelectLevel", 3);
+		PlayerPrefs.SetInt ("Levels", 4);
 		Application.LoadLevel ("Test0"); 
 	}
 		void Level_Selection5()
 	{
-		PlayerPrefs.SetInt ("SelectLevel", 4);
+		PlayerPrefs.SetInt ("Levels", 5);
 		Application.LoadLevel ("Test0"); 
 	}
 		void Level_Selection6()
 	{
-		PlayerPrefs.SetInt ("SelectLevel", 5);
+		PlayerPrefs.SetInt ("Levels", 6);
 		Application.LoadLevel ("Test0"); 
 	}
 		void Level_Selection7()
 	{
-		PlayerPrefs.SetInt ("SelectLevel", 6);
+		PlayerPrefs.SetInt ("Levels", 7);
 		Application.LoadLevel ("Test0"); 
 	}
 		void Level_Selection8()
 	{
-		PlayerPrefs.SetInt ("SelectLevel", 7);
+		PlayerPrefs.SetInt ("Levels", 8);
 		Application.LoadLevel ("Test0"); 
 	}
 

@@ -164,9 +164,9 @@ public class UIController : MonoBehaviour {
 			if(btnName=="Next")
 			{
 				
-				// Levelup 6 returns to scene 0. Any other value goes on to the next Levelup in the
-				// same "Level1" scene.
-				if(PlayerPrefs.GetInt("Levelup")==6)
+				// Levelup 5, the last level, returns to scene 0. Any other value goes on to the next
+				// Levelup in the same "Level1" scene.
+				if(PlayerPrefs.GetInt("Levelup")==5)
 				{
 					
 					Application.LoadLevel(0);
