@@ -41,8 +41,9 @@ public static class Program
 				}
 				return;
 			case "click":
-				Button button = Active(word[1]).GetComponent<Button>();
-				Toggle toggle = Active(word[1]).GetComponent<Toggle>();
+				GameObject clicked = Active(word[1]);
+				Button button = clicked.GetComponent<Button>();
+				Toggle toggle = clicked.GetComponent<Toggle>();
 				if (button && button.interactable)
 				{
 					button.onClick();

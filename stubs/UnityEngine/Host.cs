@@ -60,15 +60,15 @@ namespace UnityEngine
 		{
 			foreach (MonoBehaviour script in Live())
 			{
-				Call(script, ref script.awoke, !script.awoke, "Awake");
+				script.awoke |= Call(script, !script.awoke, "Awake");
 			}
 			foreach (MonoBehaviour script in Live())
 			{
-				Call(script, ref script.started, script.awoke && !script.started, "Start");
+				script.started |= Call(script, script.awoke && !script.started, "Start");
 			}
 			foreach (MonoBehaviour script in Live())
 			{
-				Call(script, ref script.started, script.started, "Update");
+				Call(script, script.started, "Update");
 			}
 			foreach (Timer timer in timers.ToArray())
 			{
@@ -86,7 +86,7 @@ namespace UnityEngine
 			Drawn.Clear();
 			foreach (MonoBehaviour script in Live())
 			{
-				Call(script, ref script.started, script.started, "OnGUI");
+				Call(script, script.started, "OnGUI");
 			}
 			Keys.Clear();
 			Touches.Clear();
@@ -106,14 +106,18 @@ namespace UnityEngine
 			return Objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<MonoBehaviour>()).ToList();
 		}
 
-		static void Call (MonoBehaviour script, ref bool flag, bool due, string method)
+		/// <summary>
+		/// Calls the method when it is due and the script is live; tells whether it was called.
+		/// </summary>
+		static bool Call (MonoBehaviour script, bool due, string method)
 		{
-			if (due && script && script.gameObject.activeInHierarchy)
+			if (!due || !script || !script.gameObject.activeInHierarchy)
 			{
-				flag = true;
-				MethodInfo found = script.GetType().GetMethod(method, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance);
-				Guard(() => found?.Invoke(script, null));
+				return false;
 			}
+			MethodInfo found = script.GetType().GetMethod(method, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance);
+			Guard(() => found?.Invoke(script, null));
+			return true;
 		}
 
 		/// <summary>
