@@ -19,6 +19,7 @@ public class GameManagerS : MonoBehaviour {
 	public  float health= 200f;
 
 	private int target_enemy;
+	private bool isGameOver;
 	// Use this for initialization
 	void Awake () 
 	{
@@ -58,10 +59,12 @@ public class GameManagerS : MonoBehaviour {
 		Debug.Log(health);
 		if(health<0)
 		{
-			// Every hit below zero reaches this check, so the GameOver object found here stops
-			// more coroutines and ad flags from stacking up.
-			if(!GameObject.Find("GameOver"))
+			// Every hit below zero reaches this check, and the GameOver menu stays hidden through
+			// the 2 second wait, so the flag set by the first hit stops more coroutines and ad flags
+			// from stacking up.
+			if(!isGameOver)
 			{
+				isGameOver=true;
 				StartCoroutine(GameOver());
 				PlayerPrefs.SetInt("GameOverAd",1);
 			}
