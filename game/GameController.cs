@@ -101,7 +101,7 @@ public class GameController : MonoBehaviour {
 		GUI.skin = guiSkin;
 
 		// Font scales with width: 1280 / 40 = 32.
-		guiSkin.customStyles[4].fontSize = (int)Screen.width/40;
+		guiSkin.customStyles[4].fontSize = Screen.width/40;
 
 		GUI.Label(new Rect(SH*0.035f,SH*0.16f,SH*0.2f,SH*0.2f), "Score : "+score,guiSkin.customStyles[4]);
 		GUI.Label(new Rect(SH*0.035f,SH*0.21f,SH*0.2f,SH*0.2f), "Best   : "+PlayerPrefs.GetInt("bestScore"),guiSkin.customStyles[4]);
