@@ -4,7 +4,8 @@ using UnityEngine.UI;
 using Xunit;
 
 /// <summary>
-/// One test a job of shared/jobs.md, played through the example's scenes.
+/// One test for each thing the scripts offer a player or another script, played through the
+/// example's scenes.
 /// </summary>
 public class JobTests
 {
